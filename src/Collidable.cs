@@ -1,0 +1,6 @@
+public class Collidable
+{
+    public Collidable()
+    {
+    }
+}

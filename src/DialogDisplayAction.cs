@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class DialogDisplayAction : ActionBase
+{
+    public string Message = string.Empty;
+
+    public override void Act()
+    {
+        DialogDisplayer.Instance.Display(Message);
+    }
+}

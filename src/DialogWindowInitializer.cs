@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class DialogWindowInitializer : MonoBehaviour
+{
+    public UILabel UILabel;
+
+    public void Initialize(string message)
+    {
+        UILabel.text = message;
+    }
+}

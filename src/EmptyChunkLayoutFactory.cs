@@ -1,0 +1,7 @@
+public class EmptyChunkLayoutFactory
+{
+    public static ChunkLayout Create()
+    {
+        return new ChunkLayout();
+    }
+}

@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class FacebookGameObject : MonoBehaviour
+{
+	void Start ()
+	{
+	
+	}
+	
+	void Update ()
+	{
+	
+	}
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class InitialMusicPlayer : MonoBehaviour {
+	public MusicPlayer MusicPlayer;
+
+	void Start () {
+		MusicPlayer.Play();
+	}
+}

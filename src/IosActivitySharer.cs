@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// A component with no behaviour.
+/// </summary>
+public class IosActivitySharer : MonoBehaviour {
+}

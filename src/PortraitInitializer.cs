@@ -1,0 +1,30 @@
+using UnityEngine;
+
+public class PortraitInitializer : MonoBehaviour {
+	public UI2DSprite UI2DSprite;
+
+  /// <summary>
+  /// Uses the selected character's portrait. MarkAsChanged makes NGUI redraw the widget with the
+  /// new sprite.
+  /// </summary>
+  void Start() {
+    UI2DSprite.sprite2D = PortraitSprite;
+    UI2DSprite.MarkAsChanged();
+  }
+  
+  private Sprite PortraitSprite {
+    get {
+      return SpriteResourceLoader.Load(GameOptions.Character.PortraitSpriteName);
+    }
+  }
+  
+  private string SpriteName {
+    get {
+      if (GameOptions.GameRules.HasOverridePortraitSpriteName) {
+        return GameOptions.GameRules.OverridePortraitSpriteName;
+      } else {
+        return GameOptions.Character.PortraitSpriteName;
+      }
+    }
+  }
+}

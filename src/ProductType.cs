@@ -1,0 +1,11 @@
+using UnityEngine;
+
+[System.Serializable]
+public enum ProductType
+{
+	GemsPile,
+	GemsBag,
+	GemsSack,
+	GemsBox,
+	GemsChest,
+};

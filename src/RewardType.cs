@@ -1,0 +1,10 @@
+using System;
+
+[Serializable]
+public enum RewardType
+{
+    PurchaseGems,
+    BoostPoints,
+    RemoveAds,
+    UnlockOutfit
+}
