@@ -4,6 +4,7 @@ public class NotificationScheduler : MonoBehaviour
 {
     public void Initialize()
     {
+        ScheduleNotifications();
     }
 
     /// <summary>

@@ -13,6 +13,11 @@ public class ObstacleCell : ChunkCell
         Height = UnityEngine.Random.Range(MIN_HEIGHT, MAX_HEIGHT);
     }
 
+    public ObstacleCell(int height)
+    {
+        Height = height;
+    }
+
     public ObstacleCell(int height, int altitude)
     {
         Height = height;

@@ -14,7 +14,7 @@ public class PortraitInitializer : MonoBehaviour {
   
   private Sprite PortraitSprite {
     get {
-      return SpriteResourceLoader.Load(GameOptions.Character.PortraitSpriteName);
+      return SpriteResourceLoader.Load(SpriteName);
     }
   }
   

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class AccelerometerAdapter : MonoBehaviour
+{
+    public Vector3 Input { get { return UnityEngine.Input.acceleration; } }
+}

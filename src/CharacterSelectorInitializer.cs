@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public abstract class CharacterSelectorInitializer : MonoBehaviour
+{
+    public abstract void Initialize(CharacterUI characterUI);
+}

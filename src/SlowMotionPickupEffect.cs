@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class SlowMotionPickupEffect : PickupEffect {
+  public override void Activate(SlotSwapper weaponSwapper) {
+    TimeController.Instance.SlowDown();
+  }
+}

@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class SoundEffectPlayer : MonoBehaviour
+{
+    public AudioSource AudioSource;
+
+    public void Play()
+    {
+        if (PlayerSettings.Instance.SoundEnabled)
+        {
+            AudioSource.Play();
+        }
+    }
+}
