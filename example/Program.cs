@@ -151,17 +151,31 @@ public static class Program
             return;
         }
 
-        GameObject target = GameObject.FindGameObjectsWithTag("Enemy")
-            .Where(enemy => enemy.transform.position.z - dude.position.z > 3 && enemy.transform.position.z - dude.position.z < 25)
-            .OrderBy(enemy => enemy.transform.position.z).FirstOrDefault();
-        float targetX = target == null ? 0 : target.transform.position.x;
-        Host.Acceleration = new Vector3(Mathf.Clamp(targetX / 4f, -1, 1), 0, 0);
+        Host.Acceleration = new Vector3(Lane(dude) / 4f, 0, 0);
 
         if (sceneTime - lastFire > FIRE_INTERVAL)
         {
             lastFire = sceneTime;
             GameObject.Find("UIRoot(Clone)/FireButton").SendMessage("OnPress", true);
         }
+    }
+
+    /// <summary>
+    /// The lane closest to the next enemy ahead (to shoot it) that no obstacle, lava or close enemy blocks.
+    /// </summary>
+    static float Lane(Transform dude)
+    {
+        GameObject target = Ahead(dude, "Enemy", 3, 25).OrderBy(enemy => enemy.transform.position.z).FirstOrDefault();
+        float wanted = target == null ? dude.localPosition.x : target.transform.position.x;
+        GameObject[] blocking = Ahead(dude, "Obstacle", -1, 6).Concat(Ahead(dude, "Lava", -1, 6)).Concat(Ahead(dude, "Enemy", -1, 3)).ToArray();
+        return Enumerable.Range(-3, 7)
+            .Where(lane => !blocking.Any(o => Mathf.Abs(o.transform.position.x - lane) < o.transform.localScale.x / 2 + 0.45f))
+            .OrderBy(lane => Mathf.Abs(lane - wanted)).Select(lane => (float)lane).DefaultIfEmpty(wanted).First();
+    }
+
+    static IEnumerable<GameObject> Ahead(Transform dude, string tag, float from, float to)
+    {
+        return GameObject.FindGameObjectsWithTag(tag).Where(o => o.transform.position.z - dude.position.z > from && o.transform.position.z - dude.position.z < to);
     }
 
     static void WatchChunks()

@@ -251,13 +251,19 @@ namespace UnityEngine
             touching.UnionWith(now);
             foreach ((Collider a, Collider b) in entered)
             {
-                if (a && b && a.gameObject.activeInHierarchy && b.gameObject.activeInHierarchy)
+                if (Touchable(a) && Touchable(b))
                 {
                     a.gameObject.SendMessage("OnTriggerEnter", b);
-                    b.gameObject.SendMessage("OnTriggerEnter", a);
+                    if (Touchable(a) && Touchable(b))
+                    {
+                        b.gameObject.SendMessage("OnTriggerEnter", a);
+                    }
                 }
             }
         }
+
+        /// A contact found this frame still counts while both colliders stay enabled on active objects.
+        static bool Touchable(Collider c) => c && c.enabled && c.gameObject.activeInHierarchy;
 
         internal static void QueueDestroy(Object obj, float seconds)
         {

@@ -34,7 +34,10 @@ public abstract class SceneTest : IDisposable
 
     public void Dispose()
     {
+        // An empty scene first, so that OnDestroy lets go of static listeners (Events, billing).
+        Host.LoadScene(string.Empty);
         Host.Reset();
+        IapInventory.Instance.UpdateInventory(null);
         Application.persistentDataPath = persistentDataPath;
         Directory.Delete(folder, true);
         GameOptions.GameRules = gameRules;
