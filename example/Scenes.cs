@@ -129,7 +129,8 @@ public static class Scenes
         WindowTransitioner storeWindow = Add<WindowTransitioner>(store);
         WindowTransitioner mapWindow = Add<WindowTransitioner>(map);
         WindowTransitioner dailyAwardWindow = Add<WindowTransitioner>(dailyAward);
-        navigator.Windows = new[] { mainMenuWindow, characterWindow, storeWindow, mapWindow, dailyAwardWindow };
+        navigator.Windows = new[] { mainMenuWindow, characterWindow, storeWindow, mapWindow };
+        dailyAward.SetActive(false);
 
         StoreStatusBarUpdater statusBar = Add<StoreStatusBarUpdater>(Make("StatusBar", ui));
         statusBar.GemsLabel = Label("Gems", statusBar.gameObject);
@@ -194,7 +195,9 @@ public static class Scenes
         displayer.WindowTransitioner = Add<WindowTransitioner>(dialogWindow);
         displayer.DialogWindowInitializer = Add<DialogWindowInitializer>(dialogWindow);
         displayer.DialogWindowInitializer.UILabel = Label("Message", dialogWindow);
-        Button<DismissWindowAction>("DismissButton", dialogWindow).WindowTransitioner = displayer.WindowTransitioner;
+        DismissWindowAction dismiss = Add<DismissWindowAction>(dialogWindow);
+        dismiss.WindowTransitioner = displayer.WindowTransitioner;
+        Button<OnSelectTrigger>("DismissButton", dialogWindow).Action = dismiss;
         dialogWindow.SetActive(false);
 
         GameObject completer = Make("PurchaseCompleter", null, "PurchaseCompleter");
@@ -519,7 +522,7 @@ public static class Scenes
         };
 
         CharacterRepository characters = Add<CharacterRepository>(Make("Characters", global, "CharacterRepository"));
-        characters.Characters = new[] { Character(CharacterType.Spaceman), Character(CharacterType.Wizard) };
+        characters.Characters = new[] { Character(CharacterType.Spaceman), Character(CharacterType.Wizard), Character(CharacterType.Valkyrie) };
 
         Add<GameStatisticsRepository>(Make("Statistics", global, "GameStatisticsRepository"));
         Add<ProjectileRateGovernor>(Make("ProjectileRateGovernor", global, "ProjectileRateGovernor"));

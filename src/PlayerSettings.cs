@@ -219,8 +219,8 @@ public class PlayerSettings {
   }
   
   private void SetDateTime(string key, DateTime time) {
-    // The "u" format gives a sortable string ending in "Z" that DateTime.Parse reads back.
-    PlayerPrefs.SetString(key, time.ToString("u"));
+    // The "u" format gives a sortable UTC string ending in "Z" that DateTime.Parse reads back as local time.
+    PlayerPrefs.SetString(key, time.ToUniversalTime().ToString("u"));
   }
   
   /// <summary>

@@ -4,7 +4,7 @@ public class PortraitInitializer : MonoBehaviour {
 	public UI2DSprite UI2DSprite;
 
   /// <summary>
-  /// Uses the selected character's portrait. MarkAsChanged makes NGUI redraw the widget with the
+  /// Uses the rules' override portrait, else the selected character's. MarkAsChanged makes NGUI redraw the widget with the
   /// new sprite.
   /// </summary>
   void Start() {
