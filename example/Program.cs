@@ -151,9 +151,11 @@ public static class Program
             return;
         }
 
-        Host.Acceleration = new Vector3(Lane(dude) / 4f, 0, 0);
+        GameObject target = Ahead(dude, "Pickup", 0, 12).Concat(Ahead(dude, "Enemy", 3, 25))
+            .OrderBy(o => o.transform.position.z).FirstOrDefault();
+        Host.Acceleration = new Vector3(Lane(dude, target) / 4f, 0, 0);
 
-        if (sceneTime - lastFire > FIRE_INTERVAL)
+        if (sceneTime - lastFire > FIRE_INTERVAL && (target == null || target.tag == "Enemy"))
         {
             lastFire = sceneTime;
             GameObject.Find("UIRoot(Clone)/FireButton").SendMessage("OnPress", true);
@@ -161,11 +163,11 @@ public static class Program
     }
 
     /// <summary>
-    /// The lane closest to the next enemy ahead (to shoot it) that no obstacle, lava or close enemy blocks.
+    /// The lane closest to the target (a pickup to take, an enemy to shoot) that no obstacle, lava or close enemy
+    /// blocks. While a pickup is the target the runner holds fire, so that no shot takes it first.
     /// </summary>
-    static float Lane(Transform dude)
+    static float Lane(Transform dude, GameObject target)
     {
-        GameObject target = Ahead(dude, "Enemy", 3, 25).OrderBy(enemy => enemy.transform.position.z).FirstOrDefault();
         float wanted = target == null ? dude.localPosition.x : target.transform.position.x;
         GameObject[] blocking = Ahead(dude, "Obstacle", -1, 6).Concat(Ahead(dude, "Lava", -1, 6)).Concat(Ahead(dude, "Enemy", -1, 3)).ToArray();
         return Enumerable.Range(-3, 7)

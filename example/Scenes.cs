@@ -434,7 +434,7 @@ public static class Scenes
 
         GameObject wall = Make("ProjectileWall", dolly);
         wall.transform.localPosition = new Vector3(0, 0, 30);
-        Box(wall, new Vector3(20, 10, 1));
+        Box(wall, new Vector3(200, 10, 1));
 
         GameEnder ender = Add<GameEnder>(dolly);
         ender.InputFilter = inputFilter;
@@ -505,8 +505,8 @@ public static class Scenes
         initializer.ObjectPool = pool;
 
         PrefabRepository prefabs = Add<PrefabRepository>(Make("PrefabRepository", global, "PrefabRepository"));
-        prefabs.ChunkPrefab = ChunkPrefab();
-        prefabs.ExitChunkPrefab = ExitChunkPrefab();
+        prefabs.ChunkPrefab = ChunkPrefab<ChunkPopulator, OnTriggerDisplayThemeName>("Chunk", "ThemeNameTrigger", -8);
+        prefabs.ExitChunkPrefab = ChunkPrefab<ExitInitializer, OnTriggerCompleteLevel>("ExitChunk", "Exit", 0);
         prefabs.ExitPaddingChunkPrefab = Prefab("ExitPaddingChunk", "Chunk");
         Add<ChunkRemover>(prefabs.ExitPaddingChunkPrefab);
         prefabs.PickupPrefab = PickupPrefab();
@@ -572,6 +572,7 @@ public static class Scenes
         foreach (float direction in directions)
         {
             GameObject barrel = Make("Barrel", cannon);
+            barrel.transform.localPosition = new Vector3(direction / 25f, 0, 0);
             barrel.transform.rotation = Quaternion.Euler(0, direction, 0);
             SpawnGameObjectAction spawner = Spawner(barrel, projectile);
             Add<OnFireEvent>(barrel).Action = spawner;
@@ -665,26 +666,19 @@ public static class Scenes
         return pool;
     }
 
-    static GameObject ChunkPrefab()
+    /// <summary>
+    /// A chunk with its initializer and a trigger across the track (the theme name's, or the exit's).
+    /// </summary>
+    static GameObject ChunkPrefab<TInitializer, TTrigger>(string name, string triggerName, float triggerZ)
+        where TInitializer : Component where TTrigger : Component
     {
-        GameObject chunk = Prefab("Chunk", "Chunk");
-        Add<ChunkPopulator>(chunk);
+        GameObject chunk = Prefab(name, "Chunk");
+        Add<TInitializer>(chunk);
         Add<ChunkRemover>(chunk);
-        GameObject trigger = Make("ThemeNameTrigger", chunk);
-        trigger.transform.localPosition = new Vector3(0, 0, -8);
+        GameObject trigger = Make(triggerName, chunk);
+        trigger.transform.localPosition = new Vector3(0, 0, triggerZ);
         Box(trigger, new Vector3(7, 2, 1));
-        Add<OnTriggerDisplayThemeName>(trigger);
-        return chunk;
-    }
-
-    static GameObject ExitChunkPrefab()
-    {
-        GameObject chunk = Prefab("ExitChunk", "Chunk");
-        Add<ExitInitializer>(chunk);
-        Add<ChunkRemover>(chunk);
-        GameObject exit = Make("Exit", chunk);
-        Box(exit, new Vector3(7, 2, 1));
-        Add<OnTriggerCompleteLevel>(exit);
+        Add<TTrigger>(trigger);
         return chunk;
     }
 

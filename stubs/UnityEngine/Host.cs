@@ -254,7 +254,7 @@ namespace UnityEngine
                 if (Touchable(a) && Touchable(b))
                 {
                     a.gameObject.SendMessage("OnTriggerEnter", b);
-                    if (Touchable(a) && Touchable(b))
+                    if (b && b.gameObject.activeInHierarchy)
                     {
                         b.gameObject.SendMessage("OnTriggerEnter", a);
                     }
@@ -262,7 +262,8 @@ namespace UnityEngine
             }
         }
 
-        /// A contact found this frame still counts while both colliders stay enabled on active objects.
+        /// A contact found this frame still counts while both colliders stay enabled on active objects; the second
+        /// object is told unless the first one's answer deactivated it.
         static bool Touchable(Collider c) => c && c.enabled && c.gameObject.activeInHierarchy;
 
         internal static void QueueDestroy(Object obj, float seconds)
@@ -318,7 +319,16 @@ namespace UnityEngine
                 StopCoroutines(b);
                 if (b.awoken)
                 {
-                    Invoke(b, "OnDestroy", null);
+                    try
+                    {
+                        Invoke(b, "OnDestroy", null);
+                    }
+                    catch (Exception e)
+                    {
+                        // As the engine does, an error in OnDestroy (say, a lookup of an object the same
+                        // teardown already destroyed) is logged and the teardown goes on.
+                        Debug.LogError(e);
+                    }
                 }
             }
             c.destroyed = true;
