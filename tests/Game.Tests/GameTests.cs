@@ -116,7 +116,9 @@ public class GameTests : RunTest
         RunUntil(() => Named("Fireball(Clone)").Length == 0);
 
         GameObject large = Enemy(0, 6, 3);
-        Fire();
+        Host.PressMouseButton();
+        Host.Frame(STEP);
+        Assert.Single(Named("Fireball(Clone)"));
         RunUntil(() => !large.activeSelf);
         Assert.Equal(200, ScoreRepository.Score);
         Assert.Equal(2, GameStatisticsRepository.Instance.EnemiesKilledCount);
