@@ -79,6 +79,13 @@ public static class Scenes
         return changer;
     }
 
+    static EnemyResizer Resizer(GameObject gameObject)
+    {
+        EnemyResizer resizer = Add<EnemyResizer>(gameObject);
+        resizer.Target = gameObject.transform;
+        return resizer;
+    }
+
     static SpawnGameObjectAction Spawner(GameObject gameObject, GameObject prefab)
     {
         SpawnGameObjectAction spawner = Add<SpawnGameObjectAction>(gameObject);
@@ -612,8 +619,7 @@ public static class Scenes
         Box(enemy, Vector3.one);
         EnemyInitializer initializer = Add<EnemyInitializer>(enemy);
         initializer.MaterialChanger = Body(Make("Body", enemy));
-        initializer.EnemyResizer = Add<EnemyResizer>(enemy);
-        initializer.EnemyResizer.Target = enemy.transform;
+        initializer.EnemyResizer = Resizer(enemy);
         EnemyCollisionController collision = Add<EnemyCollisionController>(enemy);
         collision.EnemyRoot = enemy;
         collision.Root = enemy.transform;
@@ -702,8 +708,7 @@ public static class Scenes
         GameObject corpse = Prefab("EnemyCorpse");
         EnemyCorpseInitializer initializer = Add<EnemyCorpseInitializer>(corpse);
         initializer.MaterialChanger = Body(corpse);
-        initializer.EnemyResizer = Add<EnemyResizer>(corpse);
-        initializer.EnemyResizer.Target = corpse.transform;
+        initializer.EnemyResizer = Resizer(corpse);
         initializer.Lifespan = 1;
         return corpse;
     }
@@ -713,8 +718,7 @@ public static class Scenes
         GameObject enemy = Prefab("EscapingEnemy");
         EscapingEnemyInitializer initializer = Add<EscapingEnemyInitializer>(enemy);
         initializer.MaterialChanger = Body(enemy);
-        initializer.EnemyResizer = Add<EnemyResizer>(enemy);
-        initializer.EnemyResizer.Target = enemy.transform;
+        initializer.EnemyResizer = Resizer(enemy);
         initializer.MovementAction = Add<MovementAction>(enemy);
         initializer.MovementAction.TargetPosition = new Vector3(0, 20, 0);
         initializer.MovementAction.AnimationTime = 1;
