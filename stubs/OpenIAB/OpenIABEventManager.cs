@@ -6,9 +6,7 @@ namespace OnePF
     public static class OpenIABEventManager
     {
         public static event Action billingSupportedEvent;
-        public static event Action<string> billingNotSupportedEvent;
         public static event Action<Inventory> queryInventorySucceededEvent;
-        public static event Action<string> queryInventoryFailedEvent;
         public static event Action<Purchase> purchaseSucceededEvent;
         public static event Action<string> purchaseFailedEvent;
 
