@@ -40,11 +40,6 @@ public abstract class RunTest : SceneTest
         return GameObject.FindGameObjectsWithTag("Untagged").Where(g => g.name == name).ToArray();
     }
 
-    protected static string Text(string path)
-    {
-        return Find(path).GetComponent<UILabel>().text;
-    }
-
     protected static void Fire()
     {
         Find("UIRoot(Clone)/FireButton").SendMessage("OnPress", true);
@@ -58,21 +53,6 @@ public abstract class RunTest : SceneTest
         }
     }
 
-    protected static string Log(Action action)
-    {
-        TextWriter console = Console.Out;
-        StringWriter log = new StringWriter();
-        Console.SetOut(log);
-        try
-        {
-            action();
-        }
-        finally
-        {
-            Console.SetOut(console);
-        }
-        return log.ToString();
-    }
 }
 
 public class GameTests : RunTest
@@ -265,9 +245,9 @@ public class GameTests : RunTest
         Assert.DoesNotContain("Social", log);
 
         DeathScreenshotRepository.LastScreenshotPath = "shot.png";
-        log = Log(() => Find("Retry/ShareButton").SendMessage("OnSelect", true));
+        log = Log(() => Select("Retry/ShareButton"));
         Assert.Contains("I just scored 900 points! Can you beat me? | image: shot.png", log);
-        Find("Retry/RestartButton").SendMessage("OnSelect", true);
+        Select("Retry/RestartButton");
         Host.Frame(STEP);
         Assert.Equal("Game", Host.SceneName);
     }

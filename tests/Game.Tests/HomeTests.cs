@@ -19,16 +19,6 @@ public abstract class HomeTest : SceneTest
         Load("Home");
     }
 
-    protected static void Select(string path)
-    {
-        Find(path).SendMessage("OnSelect", true);
-    }
-
-    protected static string Text(string path)
-    {
-        return Find(path).GetComponent<UILabel>().text;
-    }
-
     protected static string[] OpenWindows()
     {
         return Find("HomeUI/Windows").GetComponentsInChildren<WindowTransitioner>(true)

@@ -70,4 +70,36 @@ public abstract class SceneTest : IDisposable
     {
         return GameObject.Find(path);
     }
+
+    protected static string Text(string path)
+    {
+        return Find(path).GetComponent<UILabel>().text;
+    }
+
+    /// <summary>
+    /// Taps a widget as the UI toolkit does for a selectable button.
+    /// </summary>
+    protected static void Select(string path)
+    {
+        Find(path).SendMessage("OnSelect", true);
+    }
+
+    /// <summary>
+    /// What the action writes to the log.
+    /// </summary>
+    protected static string Log(Action action)
+    {
+        TextWriter console = Console.Out;
+        StringWriter log = new StringWriter();
+        Console.SetOut(log);
+        try
+        {
+            action();
+        }
+        finally
+        {
+            Console.SetOut(console);
+        }
+        return log.ToString();
+    }
 }

@@ -124,19 +124,9 @@ public class SettingsTests : HomeTest
     public void TheWebsiteButtonSendsItsHitThenOpensTheUrl()
     {
         LoadHomeWithRewardTaken();
-        TextWriter console = Console.Out;
-        StringWriter log = new StringWriter();
-        Console.SetOut(log);
-        try
-        {
-            Select(MAIN + "WebsiteButton");
-        }
-        finally
-        {
-            Console.SetOut(console);
-        }
+        string log = Log(() => Select(MAIN + "WebsiteButton"));
 
-        Assert.Matches("category=OpenWebsite action=https://example.com/.*\\n.*OpenURL: https://example.com/", log.ToString());
+        Assert.Matches("category=OpenWebsite action=https://example.com/.*\\n.*OpenURL: https://example.com/", log);
     }
 
     [Fact]
