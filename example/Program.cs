@@ -155,7 +155,7 @@ public static class Program
             .OrderBy(o => o.transform.position.z).FirstOrDefault();
         Host.Acceleration = new Vector3(Lane(dude, target) / 4f, 0, 0);
 
-        if (sceneTime - lastFire > FIRE_INTERVAL && (target == null || target.tag == "Enemy"))
+        if (sceneTime - lastFire > FIRE_INTERVAL)
         {
             lastFire = sceneTime;
             GameObject.Find("UIRoot(Clone)/FireButton").SendMessage("OnPress", true);
@@ -164,7 +164,7 @@ public static class Program
 
     /// <summary>
     /// The lane closest to the target (a pickup to take, an enemy to shoot) that no obstacle, lava or close enemy
-    /// blocks. While a pickup is the target the runner holds fire, so that no shot takes it first.
+    /// blocks.
     /// </summary>
     static float Lane(Transform dude, GameObject target)
     {

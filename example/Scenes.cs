@@ -296,6 +296,7 @@ public static class Scenes
         OverworldIconInitializer initializer = Add<OverworldIconInitializer>(icon);
         initializer.OnSelectSetGameRules = Add<OnSelectSetGameRules>(icon);
         initializer.OnSelectSetGameRules.GameRules = new GameRules();
+        initializer.OnSelectSetGameRules.GameRules.Name = "quest";
         initializer.BoxCollider = Box(icon, Vector3.one);
         initializer.UISprite = Add<UISprite>(icon);
         Add<OnSelectTrigger>(icon).Action = Add<RestartGameAction>(icon);
@@ -673,7 +674,7 @@ public static class Scenes
     }
 
     /// <summary>
-    /// A chunk with its initializer and a trigger across the track (the theme name's, or the exit's).
+    /// A chunk with its initializer and a trigger across the track (the theme name's, or the exit's), on the layer shots never meet.
     /// </summary>
     static GameObject ChunkPrefab<TInitializer, TTrigger>(string name, string triggerName, float triggerZ)
         where TInitializer : Component where TTrigger : Component
@@ -681,7 +682,7 @@ public static class Scenes
         GameObject chunk = Prefab(name, "Chunk");
         Add<TInitializer>(chunk);
         Add<ChunkRemover>(chunk);
-        GameObject trigger = Make(triggerName, chunk);
+        GameObject trigger = Make(triggerName, chunk, null, "Trigger");
         trigger.transform.localPosition = new Vector3(0, 0, triggerZ);
         Box(trigger, new Vector3(7, 2, 1));
         Add<TTrigger>(trigger);

@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public class GameAnalyticsRecorder : MonoBehaviour {
 	public void Record() {
-		Analytics.gua.sendUserTimingHit("play", "time", (int)Time.timeSinceLevelLoad * 1000, "playElapsedTime");
+		Analytics.gua.sendUserTimingHit("play", "time", (int)(Time.timeSinceLevelLoad * 1000), "playElapsedTime");
 		// Numeric events pass a null label, and label-only events below pass -1 as the value.
 		Analytics.gua.sendEventHit("play", "score", null, ScoreRepository.Score);
 		Analytics.gua.sendEventHit("play", "character", GameOptions.CharacterType.ToString(), -1);

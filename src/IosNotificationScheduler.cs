@@ -1,3 +1,5 @@
+using UnityEngine;
+
 public class IosNotificationScheduler {
 	private static IosNotificationScheduler instance;
 
@@ -11,7 +13,12 @@ public class IosNotificationScheduler {
 	}
 
 	/// <summary>
-	/// Accepts the notification and does nothing with it.
+	/// Hands the notification to the device as a local notification at its date.
 	/// </summary>
-	public void ScheduleNotification(ScheduledNotification scheduledNotification) {}
+	public void ScheduleNotification(ScheduledNotification scheduledNotification) {
+		LocalNotification notification = new LocalNotification();
+		notification.fireDate = scheduledNotification.Date;
+		notification.alertBody = scheduledNotification.Message;
+		NotificationServices.ScheduleLocalNotification(notification);
+	}
 }

@@ -4,9 +4,12 @@ public class StoreStatusBarUpdater : MonoBehaviour
 {
     public UILabel GemsLabel;
 
-    void Start()
+    void Update()
     {
-        Refresh();
+        if (GemsLabel.text != PlayerSettings.Instance.Gems.ToString())
+        {
+            Refresh();
+        }
     }
 
     public void Refresh()

@@ -29,7 +29,7 @@ namespace UnityEngine
         /// Input.GetMouseButtonDown(0) is true during the next Frame only.
         public static void PressMouseButton() => Input.pressPending = true;
 
-        /// Destroys all objects, forgets scenes and pending loads, resets time, volume and input.
+        /// Destroys all objects, forgets scenes, pending loads and scheduled notifications, resets time, volume and input.
         public static void Reset() => Scene.Reset();
     }
 
@@ -128,6 +128,7 @@ namespace UnityEngine
             Input.Clear();
             Time.Reset();
             AudioListener.volume = 1;
+            NotificationServices.Clear();
         }
 
         /// Calls a method of that name (public or private, 0 or 1 parameter) declared on the component's class chain.
@@ -229,7 +230,7 @@ namespace UnityEngine
             }
         }
 
-        /// OnTriggerEnter to both objects when two enabled boxes begin to overlap and one of them has a Rigidbody.
+        /// OnTriggerEnter to both objects when two enabled boxes on layers that meet begin to overlap and one of them has a Rigidbody.
         static void Triggers()
         {
             BoxCollider[] colliders = Live().Where(g => g.activeInHierarchy)
@@ -240,7 +241,8 @@ namespace UnityEngine
                 for (int j = i + 1; j < colliders.Length; j++)
                 {
                     BoxCollider a = colliders[i], b = colliders[j];
-                    if ((a.attachedRigidbody != null || b.attachedRigidbody != null) && a.WorldBounds.Intersects(b.WorldBounds))
+                    if ((a.attachedRigidbody != null || b.attachedRigidbody != null) && !Physics.GetIgnoreLayerCollision(a.gameObject.layer, b.gameObject.layer)
+                        && a.WorldBounds.Intersects(b.WorldBounds))
                     {
                         now.Add((a, b));
                     }

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine's physics: box colliders, rigidbodies, layers and overlap tests (no simulation): not the engine, only what src/ calls.
+// Stand-in for the Unity engine's physics: box colliders, rigidbodies, layers, the layer collision matrix and overlap tests (no simulation): not the engine, only what src/ calls.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -82,6 +82,18 @@ namespace UnityEngine
 
     public static class Physics
     {
+        static HashSet<(int, int)> ignored;
+
+        /// Whether the two layers never meet: a pair of ProjectSettings/IgnoredLayerCollisions.txt next to the program (lines "layer layer").
+        internal static bool GetIgnoreLayerCollision(int layer1, int layer2)
+        {
+            ignored = ignored ?? new HashSet<(int, int)>(File.ReadAllLines(Path.Combine(AppContext.BaseDirectory, "ProjectSettings", "IgnoredLayerCollisions.txt"))
+                .Select(line => line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries))
+                .Where(parts => parts.Length == 2)
+                .Select(parts => (LayerMask.NameToLayer(parts[0]), LayerMask.NameToLayer(parts[1]))));
+            return ignored.Contains((layer1, layer2)) || ignored.Contains((layer2, layer1));
+        }
+
         /// Enabled box colliders on active objects of the masked layers whose box meets the sphere.
         public static Collider[] OverlapSphere(Vector3 position, float radius, int layerMask) =>
             Scene.Live().Where(g => g.activeInHierarchy && (layerMask & (1 << g.layer)) != 0)

@@ -6,7 +6,7 @@ using Xunit;
 
 /// <summary>
 /// Runs in the Game scene with nothing generated at random: chunks hold only what a test lays out. The runner
-/// starts past the intro chunk's theme-name trigger (which takes any shot that flies into it).
+/// starts past the intro chunk's theme-name trigger.
 /// </summary>
 public abstract class RunTest : SceneTest
 {
@@ -134,6 +134,7 @@ public class GameTests : RunTest
     {
         LoadQuietGame();
         ScoreTicker.Instance.Stop();
+        Fire(); // this shot flies through the first pickup, which the runner then takes
         Touch("SpreadPickupEffect");
         Assert.NotNull(Find(HOLSTER + "SpacemanSpreadCannon(Clone)"));
         Touch("PiercePickupEffect");
@@ -182,6 +183,7 @@ public class GameTests : RunTest
         Enemy(0, 3);
         RunUntil(() => !Dolly.GetComponent<InputFilter>().enabled);
         int score = ScoreRepository.Score;
+        float recordedAt = Time.timeSinceLevelLoad + 2.5f;
         Run(2.2f);
         Assert.Equal(0, Dolly.GetComponent<Propeller>().ForwardSpeed);
         Assert.Null(Find("Dolly(Clone)/Shadow"));
@@ -191,6 +193,7 @@ public class GameTests : RunTest
         string log = Log(() => Run(0.4f));
         Assert.Equal("Retry", Host.SceneName);
         Assert.Contains("action=score label= value=" + score, log);
+        Assert.Contains("time=" + (int)(recordedAt * 1000) + " ", log);
         Assert.True(File.Exists(DeathScreenshotRepository.LastScreenshotPath));
         Assert.Equal(score, PlayerPrefs.GetInt("HIGH_SCORE.HARDCORE"));
         Assert.Equal(score, PlayerSettings.Instance.CumulativeScore);
@@ -203,7 +206,7 @@ public class GameTests : RunTest
         Level level = new Level();
         level.Name = "1-1";
         level.Chunks = 2;
-        level.PlayerSpeed = 30;
+        level.PlayerSpeed = 15;
         level.NextLevelNames = new[] { "1-2", "1-3" };
         level.ProceduralGeneratorSettings = Quiet();
         GameOptions.GameRules.MergeLevelSpecificRules(level);
@@ -216,13 +219,20 @@ public class GameTests : RunTest
         });
         Load("Game");
 
-        RunUntil(() => !Dolly.GetComponent<InputFilter>().enabled);
+        RunUntil(() =>
+        {
+            Fire();
+            return !Dolly.GetComponent<InputFilter>().enabled;
+        });
+        float exit = Find("ExitChunk(Clone)/Exit").transform.position.z;
+        Assert.InRange(Dude.position.z, exit - 1, exit + 1);
         Run(0.2f);
         Assert.InRange(Find("UIRoot(Clone)/Flash").GetComponent<MeshRenderer>().material.color.a, 0, 0.9f);
         Assert.True(PlayerSettings.Instance.IsLevelUnlocked("1-2") && PlayerSettings.Instance.IsLevelUnlocked("1-3"));
         Assert.True(PlayerSettings.Instance.HasCompletedLevel("1-1"));
         Run(2.5f);
         Assert.Equal("LevelComplete", Host.SceneName);
+        Assert.Equal(1, PlayerSettings.Instance.NumberOfPlays);
         Assert.NotEqual(Vector3.zero, Find("Character").transform.localPosition);
     }
 

@@ -38,10 +38,13 @@ public class HomeTests : HomeTest
         string config = Path.Combine(Application.persistentDataPath, "config.json");
         File.WriteAllText(config, "{\"dailyGemRewardAmount\": 3}");
         Scenes.ConfigUrl = "file://" + config;
+        PlayerPrefs.SetString(AppConfigCache.KEY, "{\"scheduledNotifications\": [{\"date\": \"2030-01-01T12:00:00\", \"message\": \"ONE\"}, {\"date\": \"2030-02-01T08:30:00\", \"message\": \"TWO\"}]}");
 
         LoadHomeWithRewardTaken();
         Run(0.5f);
 
+        Assert.Equal(new[] { "2030-01-01T12:00:00 ONE", "2030-02-01T08:30:00 TWO" },
+            NotificationServices.scheduledLocalNotifications.Select(n => n.fireDate.ToString("s") + " " + n.alertBody));
         Assert.True(IapInventory.Instance.HasInventory);
         Assert.Equal(3, AppConfig.Instance.DailyGemRewardAmount);
         Assert.Equal(new[] { "MainMenuWindow" }, OpenWindows());
@@ -53,6 +56,7 @@ public class HomeTests : HomeTest
         Load("Home");
         Assert.Equal(new[] { "DailyAwardWindow" }, OpenWindows());
         Assert.Equal("DAILY REWARD\n50 GEMS", Text(WINDOWS + "DailyAwardWindow/Text"));
+        Assert.Equal("50", Text("HomeUI/StatusBar/Gems"));
 
         Load("Home");
         Assert.Equal(new[] { "MainMenuWindow" }, OpenWindows());
@@ -186,6 +190,7 @@ public class HomeTests : HomeTest
         Assert.Equal("FireballOverworldIcon", Find(ICONS + "Level1-2/OverworldIcon(Clone)").GetComponent<UISprite>().spriteName);
 
         Select(ICONS + "Level1-1/OverworldIcon(Clone)");
+        Assert.Equal("quest", GameOptions.GameRules.Name);
         Assert.Equal("HIGH_SCORE.1-1", GameOptions.GameRules.LocalHighScoreKey);
         Assert.Equal("1-1", GameOptions.GameRules.LevelToComplete);
     }
