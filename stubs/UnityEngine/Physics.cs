@@ -87,9 +87,7 @@ namespace UnityEngine
         /// Whether the two layers never meet: a pair of ProjectSettings/IgnoredLayerCollisions.txt next to the program (lines "layer layer").
         internal static bool GetIgnoreLayerCollision(int layer1, int layer2)
         {
-            ignored = ignored ?? new HashSet<(int, int)>(File.ReadAllLines(Path.Combine(AppContext.BaseDirectory, "ProjectSettings", "IgnoredLayerCollisions.txt"))
-                .Select(line => line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries))
-                .Where(parts => parts.Length == 2)
+            ignored = ignored ?? new HashSet<(int, int)>(LayerMask.SettingsPairs("IgnoredLayerCollisions.txt")
                 .Select(parts => (LayerMask.NameToLayer(parts[0]), LayerMask.NameToLayer(parts[1]))));
             return ignored.Contains((layer1, layer2)) || ignored.Contains((layer2, layer1));
         }
@@ -114,12 +112,15 @@ namespace UnityEngine
 
         public static int NameToLayer(string layerName)
         {
-            layers = layers ?? File.ReadAllLines(Path.Combine(AppContext.BaseDirectory, "ProjectSettings", "Layers.txt"))
-                .Select(line => line.Trim().Split(new[] { ' ' }, 2))
-                .Where(parts => parts.Length == 2)
-                .ToDictionary(parts => parts[1].Trim(), parts => int.Parse(parts[0]));
+            layers = layers ?? SettingsPairs("Layers.txt").ToDictionary(parts => parts[1], parts => int.Parse(parts[0]));
             return layers.TryGetValue(layerName, out int layer) ? layer : -1;
         }
+
+        /// The lines of a file of ProjectSettings next to the program that hold two parts: the first word, and the rest.
+        internal static IEnumerable<string[]> SettingsPairs(string fileName) =>
+            File.ReadAllLines(Path.Combine(AppContext.BaseDirectory, "ProjectSettings", fileName))
+                .Select(line => line.Trim().Split(new[] { ' ' }, 2).Select(part => part.Trim()).ToArray())
+                .Where(parts => parts.Length == 2);
 
         public static int GetMask(params string[] layerNames) =>
             layerNames.Select(NameToLayer).Where(layer => layer >= 0).Aggregate(0, (mask, layer) => mask | 1 << layer);
