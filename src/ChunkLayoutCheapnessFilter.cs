@@ -6,9 +6,12 @@ public class ChunkLayoutCheapnessFilter
 
     public static void Filter(ChunkLayout chunkLayout)
     {
-        for (int z = 0; z < chunkLayout.Length; z++)
+        for (int x = 0; x < chunkLayout.Width; x++)
         {
-            RemoveEntitiesBehindObstacles(chunkLayout, CLEAR_DISTANCE_BEHIND_OBSTACLES, z);
+            for (int z = 0; z < chunkLayout.Length; z++)
+            {
+                RemoveEntitiesBehindObstacles(chunkLayout, x, z);
+            }
         }
     }
 

@@ -3,11 +3,11 @@ using UnityEngine;
 public class MousePointerHider : MonoBehaviour
 {
     /// <summary>
-    /// Both hooks set the cursor to visible.
+    /// Hides the cursor while the scene runs and shows it again when the object goes.
     /// </summary>
     void Start()
     {
-        Screen.showCursor = true;
+        Screen.showCursor = false;
     }
 
     void OnDestroy()

@@ -35,15 +35,17 @@ public class TimeController : MonoBehaviour
 
     public void SlowDown()
     {
-        // Cancels a pending return-to-normal from an earlier call, so it cannot cut short the new
-        // effect.
+        // Cancels a pending return-to-normal and any running ramp from an earlier call, so they
+        // cannot cut short the new effect.
         StopAllCoroutines();
+        iTween.Stop(this.gameObject);
         StartCoroutine(AnimateSlowDown());
     }
 
     public void SpeedUp()
     {
         StopAllCoroutines();
+        iTween.Stop(this.gameObject);
         StartCoroutine(AnimateSpeedUp());
     }
 
@@ -65,7 +67,7 @@ public class TimeController : MonoBehaviour
         // Ramps to 0.25 over 1 second, then waits 1 more second before ramping back to 1.
         CurrentToSlow();
         // WaitForSeconds counts scaled time, so the real wait grows as the scale drops.
-        yield return new WaitForSeconds(TRANSITION_TIME);
+        yield return new WaitForSeconds(SLOW_DURATION);
         SlowToNormal();
     }
 

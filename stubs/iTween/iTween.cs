@@ -58,6 +58,18 @@ public class iTween : MonoBehaviour
         SetEnabled(target, true);
     }
 
+    public static void Stop(GameObject target)
+    {
+        foreach (iTween tween in target.GetComponentsInChildren<iTween>(true))
+        {
+            if (tween.gameObject == target)
+            {
+                tween.enabled = false;
+                Destroy(tween);
+            }
+        }
+    }
+
     static void SetEnabled(GameObject target, bool enabled)
     {
         foreach (iTween tween in target.GetComponentsInChildren<iTween>(true))

@@ -101,13 +101,13 @@ public class ChunkTests : RunTest
     }
 
     [Fact]
-    public void AnObstacleInTheMiddleLaneClearsTheThreeCellsBehindIt()
+    public void AnObstacleInAnyLaneClearsTheThreeCellsBehindIt()
     {
         GameOptions.GameRules.ProceduralGeneratorSettings = Quiet();
-        GameOptions.GameRules.StartingLayout = new TextAsset("Start", "   1   \n   e   \n   e  e\n   e   \n   e   ");
+        GameOptions.GameRules.StartingLayout = new TextAsset("Start", "   1  1\n   e  e\n   e  e\n   e  e\n   e  e");
         Load("Game");
 
-        Assert.Equal(new[] { new Vector3(0, 0, 68), new Vector3(3, 0, 66) },
+        Assert.Equal(new[] { new Vector3(0, 0, 68), new Vector3(3, 0, 68) },
             GameObject.FindGameObjectsWithTag("Enemy").Select(enemy => enemy.transform.position).OrderBy(position => position.x));
     }
 }

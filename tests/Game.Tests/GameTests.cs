@@ -160,6 +160,9 @@ public class GameTests : RunTest
         Touch("SlowMotionPickupEffect");
         Run(0.5f);
         Assert.InRange(Time.timeScale, 0.25f, 1);
+        RunUntil(() => Time.timeScale == 0.25f);
+        Run(1);
+        Assert.Equal(0.25f, Time.timeScale);
     }
 
     static void Touch(string effect)
