@@ -1,6 +1,8 @@
 // Stand-in for the tweening library: each tween is an iTween component on the tweened object, advanced in its Update on game time.
 using System;
 using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 
 public class iTween : MonoBehaviour
@@ -60,25 +62,24 @@ public class iTween : MonoBehaviour
 
     public static void Stop(GameObject target)
     {
-        foreach (iTween tween in target.GetComponentsInChildren<iTween>(true))
+        foreach (iTween tween in TweensOn(target))
         {
-            if (tween.gameObject == target)
-            {
-                tween.enabled = false;
-                Destroy(tween);
-            }
+            tween.enabled = false;
+            Destroy(tween);
         }
     }
 
     static void SetEnabled(GameObject target, bool enabled)
     {
-        foreach (iTween tween in target.GetComponentsInChildren<iTween>(true))
+        foreach (iTween tween in TweensOn(target))
         {
-            if (tween.gameObject == target)
-            {
-                tween.enabled = enabled;
-            }
+            tween.enabled = enabled;
         }
+    }
+
+    static IEnumerable<iTween> TweensOn(GameObject target)
+    {
+        return target.GetComponentsInChildren<iTween>(true).Where(tween => tween.gameObject == target);
     }
 
     static iTween Launch(GameObject target, Kind kind, Hashtable args, object from, object to)
