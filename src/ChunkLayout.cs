@@ -7,8 +7,8 @@ public class ChunkLayout
         cells = new ChunkCell[Width, Length];
     }
 
-    public int Width { get { return 7; } }
-    public int Length { get { return 32; } }
+    public int Width { get { return GlobalChunkOptions.WIDTH; } }
+    public int Length { get { return GlobalChunkOptions.LENGTH; } }
 
     public bool IsWithinChunk(int x, int z)
     {

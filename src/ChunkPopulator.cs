@@ -8,7 +8,7 @@ public class ChunkPopulator : MonoBehaviour
         {
             for (int z = 0; z < chunkLayout.Length; z++)
             {
-                Vector3 position = transform.position + new Vector3((x - 3), 0, (z - 16));
+                Vector3 position = transform.position + new Vector3((x - GlobalChunkOptions.HALF_WIDTH), 0, (z - GlobalChunkOptions.HALF_LENGTH));
 
                 if (chunkLayout.ContainsEnemy(x, z))
                 {

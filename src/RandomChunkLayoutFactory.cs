@@ -5,8 +5,8 @@ public class RandomChunkLayoutFactory {
     var layout = new ChunkLayout();
     
     // Fills all 7 columns by 32 rows, 224 independent rolls per chunk.
-    for (int col = 0; col < 7; col++) {
-      for (int row = 0; row < 32; row++) {
+    for (int col = 0; col < GlobalChunkOptions.WIDTH; col++) {
+      for (int row = 0; row < GlobalChunkOptions.LENGTH; row++) {
         layout.SetCell(col, row, RandomCell);
       }
     }
