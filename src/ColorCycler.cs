@@ -21,7 +21,7 @@ public class ColorCycler : MonoBehaviour
 
     void IncrementCycle()
     {
-        ColorIndex = ++ColorIndex;
+        ColorIndex++;
 
         if (ColorIndex >= Colors.Length)
         {

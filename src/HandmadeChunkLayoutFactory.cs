@@ -42,8 +42,7 @@ public class HandmadeChunkLayoutFactory  {
 	/// Any glyph not listed below, including a space, becomes an EmptyCell.
 	/// </summary>
 	public static ChunkLayout Create(string[] lines) {
-		ChunkLayout plan = BuildPlan(lines);
-		return plan;
+		return BuildPlan(lines);
 	}
 
 	private static ChunkLayout BuildPlan(string[] lines) {

@@ -19,8 +19,6 @@ public class OnTriggerDisplayThemeName : MonoBehaviour
 
 	void OnTriggerEnter(Collider other)
 	{
-        var themeName = theme.Name;
-
-        ThemeNameDisplayer.Instance.Display(themeName);
+        ThemeNameDisplayer.Instance.Display(theme.Name);
     }
 }

@@ -19,6 +19,6 @@ public class PointsLockedCharacterSelectorInitializer : CharacterSelectorInitial
   /// For example, 750 cumulative points toward a 1000 threshold gives 0.75.
   /// </summary>
   private float BarPercentage(float unlocksAt) {
-    return (float) PlayerSettings.Instance.CumulativeScore / (float) unlocksAt;
+    return PlayerSettings.Instance.CumulativeScore / unlocksAt;
   }
 }
