@@ -7,9 +7,9 @@ public class OverworldIconFactory
         // Instantiated at the parent's world position but not parented yet.
         var gameObject = Object.Instantiate(Prefab, parent.position, Quaternion.identity) as GameObject;
 
-        var overworldIconController = gameObject.GetComponent<OverworldIconInitializer>();
+        var overworldIconInitializer = gameObject.GetComponent<OverworldIconInitializer>();
         // Set up before reparenting so the locked state and rules are applied first.
-        overworldIconController.Initialize(level);
+        overworldIconInitializer.Initialize(level);
 
         // Assigning transform.parent keeps the world scale, which changes localScale. The prefab's
         // local scale is restored afterwards.
